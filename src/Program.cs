@@ -21,6 +21,10 @@ namespace SampleGoInterop
             CallingConvention = CallingConvention.StdCall)]
         public static extern void SetCallback(CallbackDelegate func);
 
+        // Native code holds the callback after SetCallback returns, so this field keeps the
+        // delegate from being collected.
+        private static CallbackDelegate callback;
+
         private static void Callback(long handle)
         {
             // Dividing by a local variable rather than a literal keeps the C# compiler from
@@ -42,7 +46,7 @@ namespace SampleGoInterop
 
         static void Main(string[] args)
         {
-            SetCallback(new CallbackDelegate(Callback));
+            SetCallback(callback = new CallbackDelegate(Callback));
 
             // Runs after SetCallback so a callback is registered.
             RunCallback();
