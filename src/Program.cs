@@ -38,7 +38,7 @@ namespace SampleGoInterop
                 // handles inside the callback.
                 questionableInt /= zero;
             }
-            catch (Exception ex)
+            catch (Exception)
             {
                 Console.WriteLine("We've recovered!");
             }
