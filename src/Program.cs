@@ -46,7 +46,8 @@ namespace SampleGoInterop
 
         static void Main(string[] args)
         {
-            SetCallback(callback = new CallbackDelegate(Callback));
+            callback = new CallbackDelegate(Callback);
+            SetCallback(callback);
 
             // Runs after SetCallback so a callback is registered.
             RunCallback();
